@@ -78,9 +78,9 @@ public class PlayerJoyStick : MonoBehaviour
 			
 			if(isJoyStickTouched && Input.touchCount>0)
 			{
-					// This tests touch 0, not touchToWatch. A first touch on the right half of the
-					// screen lets go of the stick and plays idle.
-					if(Input.GetTouch(0).position.x<Screen.width/2)
+					// The finger that holds the stick sliding to the right half of the screen lets
+					// go of the stick and plays idle.
+					if(Input.GetTouch(touchToWatch).position.x<Screen.width/2)
 					{		
 						joyTrans.position=moveJoyStick();
 						moveHorseWithRotation();
