@@ -15,8 +15,6 @@ public class ScriptTests
 		StaticVariables.reset();
 		StaticVariables.game_Pause=false;
 		StaticVariables.soundsEnabled=true;
-		Input.mouseButtonDown=false;
-		Input.mouseButtonUp=false;
 		scene=new Scene();
 	}
 
