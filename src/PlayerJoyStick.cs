@@ -22,6 +22,7 @@ public class PlayerJoyStick : MonoBehaviour
 	public float playerSpeed = 0.5f;
 	public float maxJoyDelta = 0.05f;
 	private int touchToWatch = -1;
+	private int fingerId;
 	private string[] AnimationClipsIdle;	
 	private string[] AnimationClipsWalk;
 	private int animIndex=3;
@@ -62,6 +63,7 @@ public class PlayerJoyStick : MonoBehaviour
 					  	   StaticVariables.isTouch=true;
 
 							touchToWatch=i;
+							fingerId=Input.GetTouch(i).fingerId;
 				         	break;
 			    		  }
 			           }
@@ -78,9 +80,14 @@ public class PlayerJoyStick : MonoBehaviour
 			
 			if(isJoyStickTouched && Input.touchCount>0)
 			{
-					// The finger that holds the stick sliding to the right half of the screen lets
+					// Touches shift down when an earlier finger lifts, so the stick's finger is found
+					// by its fingerId. It lifting, or sliding to the right half of the screen, lets
 					// go of the stick and plays idle.
-					if(Input.GetTouch(touchToWatch).position.x<Screen.width/2)
+					touchToWatch=-1;
+					for(int i=0; i < Input.touchCount; i++ )
+						if(Input.GetTouch(i).fingerId==fingerId)
+							touchToWatch=i;
+					if(touchToWatch!=-1 && Input.GetTouch(touchToWatch).position.x<Screen.width/2)
 					{		
 						joyTrans.position=moveJoyStick();
 						moveHorseWithRotation();
@@ -88,7 +95,9 @@ public class PlayerJoyStick : MonoBehaviour
 					else 
 					{
 						isJoyStickTouched=false;
+						StaticVariables.isTouch=false;
 						joyTrans.position=joystickOrigionalpos;
+						StaticVariables.isHorseMoving=false;
 						runIdleAnim();
 					}
 						

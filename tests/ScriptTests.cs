@@ -115,7 +115,18 @@ public class ScriptTests
 		Touches(Finger(0.8f,0.5f),Finger(0.35f,0.23f,1));
 		scene.Frame();
 		Assert.True(scene.horse.position.z>0);
-		Touches(Finger(0.8f,0.5f),Finger(0.7f,0.23f,1));
+		// The first finger lifts, so the stick's finger is touch 0 now.
+		Touches(Finger(0.35f,0.07f,1));
+		scene.Frame();
+		Assert.True(scene.touchStick.transform.position.y<touchRest.y);
+		Touches(Finger(0.8f,0.5f,2),Finger(0.7f,0.23f,1));
+		scene.Frame();
+		AssertLetGo(scene.touchStick,touchRest);
+		Assert.False(StaticVariables.isHorseMoving||StaticVariables.isTouch);
+		// The stick's own finger lifts while another stays down.
+		Touches(Finger(0.8f,0.5f,2),Finger(0.35f,0.23f,3));
+		scene.Frame();
+		Touches(Finger(0.8f,0.5f,2));
 		scene.Frame();
 		AssertLetGo(scene.touchStick,touchRest);
 	}
